@@ -1,0 +1,13 @@
+namespace QualaNia.UserControls
+{
+    /// <summary>
+    /// Which edge of the selection is being dragged while the selection is resized.
+    /// </summary>
+    public enum ChangeSizeType
+    {
+        left,
+        right,
+        top,
+        bottom
+    }
+}
