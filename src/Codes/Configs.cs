@@ -15,6 +15,10 @@ namespace QualaNia.Codes
         /// 截图保存路径
         /// </summary>
         public static String SaveCutImgPath ="";
+        /// <summary>
+        /// 临时文件目录(程序目录下，以分隔符结尾)
+        /// </summary>
+        public static readonly String TempFileDir = "TempFile\\";
         #region 窗体：全屏尺寸、背景
         /// <summary>
         /// 窗体 - 全屏属性 - 宽度
