@@ -74,10 +74,6 @@ namespace QualaNia
                 this.myCut.SetCutRect(rect);
                 this.myCut.Visibility = Visibility.Visible;
             }
-            else
-            {
-                this.rectHole.Rect = Rect.Empty;
-            }
         }
     }
 }
