@@ -17,7 +17,8 @@ namespace QualaNia
                 // entries.
                 if (null != args && args.Length >= 3)//启动时带入参数  截图保存路径
                 {
-                    for (int i = 0; i < args.Length; i++)
+                    // The last entry has no value after it, so "--path" there is not taken.
+                    for (int i = 0; i < args.Length - 1; i++)
                     {
                         if (true == args[i].ToString().Equals("--path"))
                         {

@@ -14,8 +14,8 @@ namespace QualaNia.UserControls
 
         /// <summary>
         /// True while a left release is still owed to the click that opened this palette, so that
-        /// release must not be taken as a choice. It goes back to false on the first release or on
-        /// mouse leave.
+        /// release must not be taken as a choice. It goes back to false on the first release, on a
+        /// press on a button or on mouse leave.
         /// </summary>
         bool thisClick = false;
 
@@ -57,7 +57,7 @@ namespace QualaNia.UserControls
 
         /// <summary>
         /// Lets the owner arm the swallow flag when it shows the palette from a mouse press;
-        /// setting it true makes the next left release on any button do nothing but hide.
+        /// setting it true makes the next left release on a button not pressed first only hide.
         /// </summary>
         public bool ThisClick
         {
@@ -66,12 +66,12 @@ namespace QualaNia.UserControls
         }
 
         /// <summary>
-        /// Arms the same swallow flag from a press, which has the same effect as setting ThisClick
-        /// to true.
+        /// A press on a button starts a pick of its own, so its release is owed to no opening
+        /// click and clears the swallow flag.
         /// </summary>
         private void ibtn_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            thisClick = true;
+            thisClick = false;
         }
 
         /// <summary>

@@ -20,7 +20,7 @@ namespace QualaNia.Codes.Common
     {
 
         [DllImport("gdi32")]
-        private static extern int DeleteObject(IntPtr o);
+        internal static extern int DeleteObject(IntPtr o);
 
 
         /// <summary> 
@@ -60,7 +60,11 @@ namespace QualaNia.Codes.Common
         public static Bitmap ByteToBitmap(byte[] bytes)
         {
             MemoryStream stream = new MemoryStream(bytes);
-            Bitmap bitmap = (Bitmap)Image.FromStream(stream);
+            // GDI+ reads the stream for as long as the image lives, so a copy that needs no stream
+            // is returned.
+            Image image = Image.FromStream(stream);
+            Bitmap bitmap = new Bitmap(image);
+            image.Dispose();
             stream.Close();
             return bitmap;
         }

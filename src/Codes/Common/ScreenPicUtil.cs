@@ -88,7 +88,11 @@ namespace QualaNia.Codes.Common
             try
             {
                 System.Drawing.Bitmap bmp = ScreenPicUtil.GetScreenBitmap();
-                System.Windows.Media.Imaging.BitmapSource bs = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(bmp.GetHbitmap(), IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+                IntPtr hbitmap = bmp.GetHbitmap();
+                System.Windows.Media.Imaging.BitmapSource bs = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(hbitmap, IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+                // WPF keeps its own copy, so the GDI bitmap and the screen bitmap are released here.
+                BitmapConvert.DeleteObject(hbitmap);
+                bmp.Dispose();
                 // Freezing makes the source read-only before it is handed to the encoder.
                 bs.Freeze();
                 System.Windows.Media.Imaging.JpegBitmapEncoder jpegBitmapEncoder = new System.Windows.Media.Imaging.JpegBitmapEncoder();
