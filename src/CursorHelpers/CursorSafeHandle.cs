@@ -16,13 +16,12 @@ namespace CursorHelpers
         public override bool IsInvalid => HandleEquals(handle, ToIntPtr(-1));
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static Cursor CreateCursor(object bitmap)
+        public static Cursor CreateCursor(Bitmap bitmap)
         {
             // The handle wraps an icon built from the bitmap, so the bitmap can be disposed once
             // the cursor exists.
-            var safeHandle = new CursorSafeHandle((Bitmap)bitmap);
-            var cursor = (Cursor)CreateInteropCursor(safeHandle);
-            return cursor;
+            var safeHandle = new CursorSafeHandle(bitmap);
+            return CreateInteropCursor(safeHandle);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -40,10 +39,10 @@ namespace CursorHelpers
         {
             // 25x25 canvas with the centre at (12,12).
             Bitmap bitmap = new Bitmap(25, 25);
-            Graphics graphics = (Graphics)CreateGraphicsFromImage(bitmap);
+            Graphics graphics = CreateGraphicsFromImage(bitmap);
             SetSmoothingMode(graphics, SmoothingMode.Default);
             SetInterpolationMode(graphics, InterpolationMode.High);
-            Pen pen = new Pen((Brush)GetBlackBrush(), 2f);
+            Pen pen = new Pen(GetBlackBrush(), 2f);
 
             // The four arms stop short of the centre, leaving a gap from 9 to 16 on each axis so
             // the pixel under the pointer stays visible.
@@ -59,7 +58,7 @@ namespace CursorHelpers
             FlushGraphics(graphics);
             DisposeGraphics(graphics);
             DisposePen(pen);
-            Cursor cursor = (Cursor)ConvertBitmapToCursor(bitmap);
+            Cursor cursor = ConvertBitmapToCursor(bitmap);
             // Safe to dispose here because GetHicon produces a separate icon that the cursor
             // keeps.
             DisposeImage(bitmap);
@@ -72,40 +71,40 @@ namespace CursorHelpers
         internal static bool HandleEquals(IntPtr left, IntPtr right)
             => left == right;
 
-        internal static object CreateInteropCursor(object safeHandle)
-            => CursorInteropHelper.Create((SafeHandle)safeHandle);
+        internal static Cursor CreateInteropCursor(SafeHandle safeHandle)
+            => CursorInteropHelper.Create(safeHandle);
 
-        internal static IntPtr GetBitmapIconHandle(object bitmap)
-            => ((Bitmap)bitmap).GetHicon();
+        internal static IntPtr GetBitmapIconHandle(Bitmap bitmap)
+            => bitmap.GetHicon();
 
-        internal static object CreateGraphicsFromImage(object image)
-            => Graphics.FromImage((Image)image);
+        internal static Graphics CreateGraphicsFromImage(Image image)
+            => Graphics.FromImage(image);
 
-        internal static void SetSmoothingMode(object graphics, SmoothingMode mode)
-            => ((Graphics)graphics).SmoothingMode = mode;
+        internal static void SetSmoothingMode(Graphics graphics, SmoothingMode mode)
+            => graphics.SmoothingMode = mode;
 
-        internal static void SetInterpolationMode(object graphics, InterpolationMode mode)
-            => ((Graphics)graphics).InterpolationMode = mode;
+        internal static void SetInterpolationMode(Graphics graphics, InterpolationMode mode)
+            => graphics.InterpolationMode = mode;
 
-        internal static object GetBlackBrush()
+        internal static Brush GetBlackBrush()
             => Brushes.Black;
 
-        internal static void DrawLineSegment(object graphics, object pen, Point start, Point end)
-            => ((Graphics)graphics).DrawLine((Pen)pen, start, end);
+        internal static void DrawLineSegment(Graphics graphics, Pen pen, Point start, Point end)
+            => graphics.DrawLine(pen, start, end);
 
-        internal static void FlushGraphics(object graphics)
-            => ((Graphics)graphics).Flush();
+        internal static void FlushGraphics(Graphics graphics)
+            => graphics.Flush();
 
-        internal static void DisposeGraphics(object graphics)
-            => ((Graphics)graphics).Dispose();
+        internal static void DisposeGraphics(Graphics graphics)
+            => graphics.Dispose();
 
-        internal static void DisposePen(object pen)
-            => ((Pen)pen).Dispose();
+        internal static void DisposePen(Pen pen)
+            => pen.Dispose();
 
-        internal static object ConvertBitmapToCursor(object bitmap)
+        internal static Cursor ConvertBitmapToCursor(Bitmap bitmap)
             => CreateCursor(bitmap);
 
-        internal static void DisposeImage(object image)
-            => ((Image)image).Dispose();
+        internal static void DisposeImage(Image image)
+            => image.Dispose();
     }
 }
