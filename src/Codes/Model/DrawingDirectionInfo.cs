@@ -36,12 +36,12 @@ namespace QualaNia.Codes.Model
         {
             this.endPoint = toPoint;
             //矢量约束
-            double MaxValue = Math.Sqrt(((startPoint.X - endPoint.X) * (startPoint.X - endPoint.X)) + ((startPoint.Y - endPoint.Y) * (startPoint.Y - endPoint.Y)));
+            double lineLength = Math.Sqrt(((startPoint.X - endPoint.X) * (startPoint.X - endPoint.X)) + ((startPoint.Y - endPoint.Y) * (startPoint.Y - endPoint.Y)));
             // The head is 15× the thickness back along the shaft and 5× to each side, both capped
             // at the shaft length. Example: thickness 2 gives 30 and 10, but on a 20-unit line
             // they become 20 and 10.
-            HeadWidth = 15 * HeadPath.StrokeThickness > MaxValue ? MaxValue : 15 * HeadPath.StrokeThickness;
-            HeadLength = 5 * HeadPath.StrokeThickness > MaxValue ? MaxValue : 5 * HeadPath.StrokeThickness;
+            HeadLength = 15 * HeadPath.StrokeThickness > lineLength ? lineLength : 15 * HeadPath.StrokeThickness;
+            HeadWidth = 5 * HeadPath.StrokeThickness > lineLength ? lineLength : 5 * HeadPath.StrokeThickness;
         }
 
         /// <summary>
@@ -74,8 +74,8 @@ namespace QualaNia.Codes.Model
             double cos = Math.Cos(angle);
 
             //箭头
-            Point point3 = new Point(targetX + (HeadWidth * cos - HeadLength * sin), targetY + (HeadWidth * sin + HeadLength * cos));
-            Point point4 = new Point(targetX + (HeadWidth * cos + HeadLength * sin), targetY - (HeadLength * cos - HeadWidth * sin));
+            Point point3 = new Point(targetX + (HeadLength * cos - HeadWidth * sin), targetY + (HeadLength * sin + HeadWidth * cos));
+            Point point4 = new Point(targetX + (HeadLength * cos + HeadWidth * sin), targetY - (HeadWidth * cos - HeadLength * sin));
             Point point2 = new Point((point3.X - point4.X) / 4 * 3 + point4.X, (point3.Y - point4.Y) / 4 * 3 + point4.Y);
             Point point1 = new Point((point3.X - point4.X) / 4 + point4.X, (point3.Y - point4.Y) / 4 + point4.Y);
 

@@ -58,14 +58,14 @@ namespace QualaNia.Codes.Model
         public void SetEndPoint(Point toPoint)
         {
             // 椭圆中心点坐标
-            Point po = new Point();
+            Point center = new Point();
 
             // 水平方向:结束点在起始点右侧
             if (toPoint.X > this._startPoint.X)
             {
                 // The centre is the midpoint of start and end, and the radius is half the span.
                 // For example, start X 10 and end X 50 give centre X 30 and RadiusX 20.
-                po.X = (toPoint.X - this._startPoint.X) / 2 + this._startPoint.X;
+                center.X = (toPoint.X - this._startPoint.X) / 2 + this._startPoint.X;
                 this._ellipseGeometry.RadiusX = (toPoint.X - this._startPoint.X) / 2;
             }
             else
@@ -73,7 +73,7 @@ namespace QualaNia.Codes.Model
                 // This branch handles an end point left of the start, or at the same X. Swapping
                 // the operands keeps RadiusX non-negative. When the X values are equal the radius
                 // is 0.
-                po.X = (this._startPoint.X - toPoint.X) / 2 + toPoint.X;
+                center.X = (this._startPoint.X - toPoint.X) / 2 + toPoint.X;
                 this._ellipseGeometry.RadiusX = (this._startPoint.X - toPoint.X) / 2;
             }
 
@@ -82,19 +82,19 @@ namespace QualaNia.Codes.Model
             {
                 // The vertical axis works the same way as the horizontal one. For example, start Y
                 // 40 and end Y 10 take the else branch and give centre Y 25 and RadiusY 15.
-                po.Y = (toPoint.Y - this._startPoint.Y) / 2 + this._startPoint.Y;
+                center.Y = (toPoint.Y - this._startPoint.Y) / 2 + this._startPoint.Y;
                 this._ellipseGeometry.RadiusY = (toPoint.Y - this._startPoint.Y) / 2;
             }
             else
             {
-                po.Y = (this._startPoint.Y - toPoint.Y) / 2 + toPoint.Y;
+                center.Y = (this._startPoint.Y - toPoint.Y) / 2 + toPoint.Y;
                 this._ellipseGeometry.RadiusY = (this._startPoint.Y - toPoint.Y) / 2;
             }
 
             // The centre is assigned after both axes, so it takes the midpoint that was just
             // computed. The geometry is already the Path's Data once GetPath has run, so later
             // calls update the drawn ellipse.
-            this._ellipseGeometry.Center = po;
+            this._ellipseGeometry.Center = center;
         }
 
         /// <summary>
