@@ -39,7 +39,7 @@ namespace QualaNia.UserControls
             ColorButton7.SetSize(20, 20);
             ColorButton8.SetSize(20, 20);
 
-            // Each width icon shows the next larger pen as its pressed and hover image. For
+            // Each width icon shows the next larger pen as its pressed and disabled image. For
             // example, S shows M when pressed, and L shows XL.
             WidthButton1.SetSource(MyImg.PenS, MyImg.PenM, MyImg.PenM);
             WidthButton2.SetSource(MyImg.PenM, MyImg.PenL, MyImg.PenL);

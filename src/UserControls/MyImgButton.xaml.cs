@@ -15,7 +15,7 @@ namespace QualaNia.UserControls
     {
         private string upUrl;
         private string downUrl;
-        private string enabledUrl;
+        private string disabledUrl;
         private bool isChecked;
         private bool isEnable;
 
@@ -31,7 +31,7 @@ namespace QualaNia.UserControls
             isChecked = false;
             // Paths start as empty strings rather than null, so the Length checks below never
             // throw before SetSource is called.
-            enabledUrl = "";
+            disabledUrl = "";
             InitializeComponent();
             this.isEnable = false;
             this.upUrl = "";
@@ -53,11 +53,11 @@ namespace QualaNia.UserControls
             if (upUrl.Length > 0) { this.img.Source = new BitmapImage(new Uri(upUrl, UriKind.Relative)); }
         }
 
-        public void SetSource(string upUrl, string downUrl, string enabledUrl)
+        public void SetSource(string upUrl, string downUrl, string disabledUrl)
         {
             this.upUrl = upUrl;
             this.downUrl = downUrl;
-            this.enabledUrl = enabledUrl;
+            this.disabledUrl = disabledUrl;
             if (upUrl.Length > 0) { this.img.Source = new BitmapImage(new Uri(upUrl, UriKind.Relative)); }
         }
 
@@ -86,9 +86,9 @@ namespace QualaNia.UserControls
             else
             {
                 this.IsEnabled = false;
-                // With the two-argument SetSource, enabledUrl stays empty, so a disabled button
+                // With the two-argument SetSource, disabledUrl stays empty, so a disabled button
                 // keeps its current picture.
-                if (this.enabledUrl.Length > 0) { this.img.Source = new BitmapImage(new Uri(this.enabledUrl, UriKind.Relative)); }
+                if (this.disabledUrl.Length > 0) { this.img.Source = new BitmapImage(new Uri(this.disabledUrl, UriKind.Relative)); }
             }
         }
     }
