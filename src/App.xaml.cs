@@ -20,16 +20,14 @@ namespace QualaNia
                     // The last entry has no value after it, so "--path" there is not taken.
                     for (int i = 0; i < args.Length - 1; i++)
                     {
-                        if (true == args[i].ToString().Equals("--path"))
+                        if (true == args[i].Equals("--path"))
                         {
-                            string dpath = args[i + 1].ToString();
-                            string pat = "";
+                            string dpath = args[i + 1];
                             try
                             {
                                 // If decoding fails, the error is swallowed and SaveCutImgPath is
                                 // left as it was, which leads to the prompt below.
-                                pat = Codes.Common.MyPoint.DeString(dpath);
-                                Codes.Configs.SaveCutImgPath = pat;
+                                Codes.Configs.SaveCutImgPath = Codes.Common.MyPoint.DeString(dpath);
                             }
                             catch
                             {
@@ -39,10 +37,7 @@ namespace QualaNia
                         }
                     }
                 }
-                if (null != Codes.Configs.SaveCutImgPath && 0 != Codes.Configs.SaveCutImgPath.Length)
-                {
-                }
-                else
+                if (null == Codes.Configs.SaveCutImgPath || 0 == Codes.Configs.SaveCutImgPath.Length)
                 {
                     // Startup stops only when the box returns OK.
                     if (MessageBoxResult.OK == MessageBox.Show("请指定启动参数--path "))

@@ -51,8 +51,7 @@ namespace QualaNia.Codes.Common
         {
             try
             {
-                byte[] bytes = new byte[data.Length];
-                bytes = (byte[])Encoding.UTF8.GetBytes(data);
+                byte[] bytes = Encoding.UTF8.GetBytes(data);
                 return Convert.ToBase64String(bytes);
             }
             catch (Exception exception)

@@ -76,13 +76,11 @@ namespace QualaNia.Codes.Common
         /// <returns></returns> 
         public static BitmapSource ByteToBitmapImage(byte[] bytes)
         {
-            Bitmap bitmap = (Bitmap)BitmapConvert.ByteToBitmap(bytes);
+            Bitmap bitmap = BitmapConvert.ByteToBitmap(bytes);
             // GetHbitmap creates a separate GDI bitmap that the garbage collector does not track,
             // so it is released below once WPF has its own copy.
             IntPtr hbitmap = bitmap.GetHbitmap();
-            BitmapSource wpfBitmap;
-
-            wpfBitmap = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(hbitmap, IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            BitmapSource wpfBitmap = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(hbitmap, IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
             DeleteObject(hbitmap);
             bitmap.Dispose();
             return wpfBitmap;

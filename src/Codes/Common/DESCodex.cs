@@ -122,14 +122,11 @@ namespace QualaNia.Codes.Common
         public static byte[] Encrypt(byte[] key, byte[] iv, byte[] data)
         {
             DESCodex des = new DESCodex();
-            byte[] ret = null;
 
             des.Key = key;
             if (iv != null) des.IV = iv;
 
-            ret = des.Encrypt(data);
-
-            return ret;
+            return des.Encrypt(data);
         }
         /// <summary>
         /// 解密
@@ -137,14 +134,11 @@ namespace QualaNia.Codes.Common
         public static byte[] Decrypt(byte[] key, byte[] iv, byte[] data)
         {
             DESCodex des = new DESCodex();
-            byte[] ret = null;
 
             des.Key = key;
             if (iv != null) des.IV = iv;
 
-            ret = des.Decrypt(data);
-
-            return ret;
+            return des.Decrypt(data);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace QualaNia.Codes.Common
         /// The file path is built as PicDir followed directly by the file name, so
         /// Configs.TempFileDir must end with a directory separator.
         /// </summary>
-        static string PicDir = ""+AppDomain.CurrentDomain.BaseDirectory+Configs.TempFileDir+"";
+        static string PicDir = AppDomain.CurrentDomain.BaseDirectory + Configs.TempFileDir;
 
         /// <summary>
         /// Deletes the working folder with everything in it, then recreates it empty. Returns false
@@ -35,7 +35,7 @@ namespace QualaNia.Codes.Common
                 Directory.CreateDirectory(PicDir);
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
 
             }
@@ -78,13 +78,9 @@ namespace QualaNia.Codes.Common
         public static bool SaveScreenPic()
         {
             bool result = false;
-            string filename = null;
-            {
-                DateTime now = DateTime.Now;
-                // Names have one-second resolution, e.g. "yyyy_MM_dd_HH_mm_ss_.jpg". File.Create
-                // overwrites, so two saves within the same second keep only the last.
-                filename = now.ToString("yyyy_MM_dd_HH_mm_ss_")+".jpg";
-            }
+            // Names have one-second resolution, e.g. "yyyy_MM_dd_HH_mm_ss_.jpg". File.Create
+            // overwrites, so two saves within the same second keep only the last.
+            string filename = DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss_") + ".jpg";
             try
             {
                 System.Drawing.Bitmap bmp = ScreenPicUtil.GetScreenBitmap();
@@ -102,7 +98,7 @@ namespace QualaNia.Codes.Common
                 {
                     Directory.CreateDirectory(PicDir);
                 }
-                using (System.IO.Stream outStream = System.IO.File.Create("" + PicDir + "" + filename + ""))
+                using (System.IO.Stream outStream = System.IO.File.Create(PicDir + filename))
                 {
                     // QualityLevel ranges from 1 to 100; 100 is the least lossy.
                     jpegBitmapEncoder.QualityLevel = 100;
@@ -110,7 +106,7 @@ namespace QualaNia.Codes.Common
                 }
                 result = true;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
 
             }
